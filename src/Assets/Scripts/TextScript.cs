@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TextScipt : MonoBehaviour
+{   public Text text;
+    public CanvasGroup CanvasGroup;
+    void Start()
+    {
+        CanvasGroup.alpha =0;
+        text.text = " t";
+    }
+
+    
+    void Update()
+    {
+        
+    }
+}
