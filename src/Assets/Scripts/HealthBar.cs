@@ -10,6 +10,18 @@ public class HealthBar : MonoBehaviour
     public float Health;
     private bool CanRegen;
 
+    void Start()
+    {
+        CanRegen = true;
+        SetMaxHealth();
+    }
+
+    void Update()
+    {
+        Regen();
+        SetHealth();
+    }
+
     public void SetMaxHealth()
     {
         slider.maxValue = 100;
@@ -26,7 +38,7 @@ public class HealthBar : MonoBehaviour
         if(CanRegen == true)
         {
             CanRegen = false;
-            WaitForSeconds();
+            StartCoroutine(WaitForSeconds());
         }
         
     }
