@@ -6,7 +6,7 @@ public static class Program
 {
     public static StaminaBar stamina;
     public static HealthBar health;
-    public static TextScipt text;
+    public static TextScript text;
     public static HelpMenu help;
 
     static void Main()
@@ -32,7 +32,7 @@ public static class Program
         health = new GameObject("HealthBar").AddComponent<HealthBar>();
         health.slider = new Slider();
         health.Health = 100;
-        text = new GameObject("TextBox").AddComponent<TextScipt>();
+        text = new GameObject("TextBox").AddComponent<TextScript>();
         text.text = new Text();
         text.CanvasGroup = new CanvasGroup();
         help = new GameObject("HelpMenu").AddComponent<HelpMenu>();

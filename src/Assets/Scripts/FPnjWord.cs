@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class FPnjWord : MonoBehaviour
 {   
-    public TextScipt text;
+    public TextScript text;
     private GameObject Hint;
     private bool CanTalk;
 

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 
 public class PnjWord1 : MonoBehaviour
 {   
-    public TextScipt text; 
+    public TextScript text; 
     private GameObject Sword;
     private GameObject Hint;
     private bool Sword_appear;

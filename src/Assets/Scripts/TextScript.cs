@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class TextScipt : MonoBehaviour
+public class TextScript : MonoBehaviour
 {   public Text text;
     public CanvasGroup CanvasGroup;
     void Start()

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class WallBlock : MonoBehaviour
 {   
-    public TextScipt text;
+    public TextScript text;
 
     // Start is called before the first frame update
     void Start()
