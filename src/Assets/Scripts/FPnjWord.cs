@@ -28,7 +28,7 @@ public class FPnjWord : MonoBehaviour
         {
             text.CanvasGroup.alpha = 1;
             text.text.text = "Oh no .. it's horrible , what can we do. The princess has been kidnapped";
-            StartCoroutine(WaitForSeconds2());
+            StartCoroutine(FirstTalk());
             Destroy(Hint);
             CanTalk = false;
             return;
@@ -40,7 +40,7 @@ public class FPnjWord : MonoBehaviour
         StartCoroutine(WaitForSeconds());
     }
 
-    IEnumerator WaitForSeconds2()
+    IEnumerator FirstTalk()
     {
        yield return new WaitForSeconds(2);
        text.text.text = "Please help us, without her we are lost. Go to the southwest and talk to the mayor , maybe he can help us.";

@@ -33,7 +33,7 @@ public class PnjWord1 : MonoBehaviour
         {
             text.CanvasGroup.alpha = 1;
             text.text.text = "Hello There ! Whelcome in Kohmah, a peaceful village. I'm the mayor here";
-            StartCoroutine(ExampleCoroutine());
+            StartCoroutine(FirstTalk());
             return;
         }
         
@@ -43,7 +43,7 @@ public class PnjWord1 : MonoBehaviour
        
        
     }
-    IEnumerator ExampleCoroutine()
+    IEnumerator FirstTalk()
     {
         yield return new WaitForSeconds(4);
         text.text.text = "There is a goblin village at the east , please go there and destroy it . Take this sword to kill them and please, be careful";
